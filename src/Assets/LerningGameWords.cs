@@ -9,7 +9,7 @@ public class LerningGameWords : MonoBehaviour
     [SerializeField]
     private ChatInput chatInput;
 
-    public string[] words;
+    public string[] words = { "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "p", "q", "r", "s", "t", "u", "v", "w", "x", "y", "z", "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" };
 
     [SerializeField]
     private Text wordText;
