@@ -71,7 +71,7 @@ public class JobTests : Player
     }
 
     [Fact]
-    public void TestOfTheLevelUnlocksAndPassesOnTheRightLetter()
+    public void TestOfTheLevelUnlocksAndPassesOnlyOnTheRightLetter()
     {
         State.level = 1;
         State.isTestPassed = false;
@@ -80,8 +80,12 @@ public class JobTests : Player
 
         Play("Test1.SetTest", "TestGame.Begin");
         LerningGameWords words = Get<LerningGameWords>("LerningGameWords");
-        string letter = "abcdef".Select(c => c.ToString()).Single(c => words.TranslateToMorse(c) == Text("TestGame", "Code"));
-        Play("TestGame.TestInput " + letter);
+        string code = Text("TestGame", "Code");
+        Play("TestGame.TestInput ?");
+        Assert.False(State.isTestPassed);
+        Assert.Equal(code, Text("TestGame", "Code"));
+
+        Play("TestGame.TestInput " + "abcdef".Select(c => c.ToString()).Single(c => words.TranslateToMorse(c) == code));
         Assert.True(State.isTestPassed);
         Assert.Contains("Test: Right\nAd shown: video", console.ToString());
         Assert.Contains(Text("TestGame", "Code"), "abcdef".Select(c => words.TranslateToMorse(c.ToString())));
@@ -101,13 +105,6 @@ public class JobTests : Player
         Program.Load();
         Assert.Equal("Player", State.username);
         Assert.Equal(0, State.level);
-    }
-
-    [Fact]
-    public void AdIsShown()
-    {
-        Play("AdsManager.ShowAd video");
-        Assert.Contains("Ad shown: video", console.ToString());
     }
 
     [Fact]

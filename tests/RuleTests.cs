@@ -32,16 +32,4 @@ public class RuleTests : Player
         Play("wait 0.1");
         Assert.Equal(0, State.level);
     }
-
-    [Fact]
-    public void WrongLetterDoesNotPassTheTest()
-    {
-        State.level = 1;
-        State.isTestPassed = false;
-        Play("Test1.SetTest", "TestGame.Begin");
-        string code = Text("TestGame", "Code");
-        Play("TestGame.TestInput ?");
-        Assert.False(State.isTestPassed);
-        Assert.Equal(code, Text("TestGame", "Code"));
-    }
 }
