@@ -36,6 +36,10 @@ public class JobTests : Player
         Key(enemy == "E" ? "-" : ".");
         Assert.Null(Get<ChatInput>("ClickerChatInput").line);
         Assert.Equal(enemy, Text("ClickerGame", "Enemy"));
+
+        Play("ClickerGame.Leave", "up");
+        Assert.False(clicker.isActive);
+        Assert.False(Get<ChatInput>("ClickerChatInput").isActive);
     }
 
     [Fact]
@@ -51,6 +55,9 @@ public class JobTests : Player
         Assert.False(Find("LerningGameWords", "ExitButton").activeSelf);
         Assert.False(Find("LerningGameWords", "RestartButton").activeSelf);
         Assert.Equal(100f / 6, State.exp);
+
+        Play("LerningGameWords.Restart", "LerningGameWords.Leave", "up");
+        Assert.False(Get<ChatInput>("WordsChatInput").isActive);
     }
 
     [Fact]

@@ -178,6 +178,7 @@ public class ClickerGame : MonoBehaviour
     public void Leave()
     {
         isActive = false;
+        isSwitching = false;
 
         chatInput.line = string.Empty;
         chatInput.currentCodeLetter = 0;

@@ -197,6 +197,7 @@ public class LerningGameWords : MonoBehaviour
     public void Leave()
     {
         isActive = false;
+        isReseting = false;
 
         ExitButton.SetActive(true);
         RestartButton.SetActive(true);
