@@ -149,16 +149,16 @@ public class ChatInput : MonoBehaviour
         int totalCodeLetter = 0;
         char[] letterChar = currentCodeLetter.ToString().ToCharArray();
 
-        float timesedBy = 0;
+        float place = 0;
 
         for (int i = letterChar.Length - 1; i >= 0; i--)
         {
-            float number = Mathf.Pow(10, timesedBy);
-            char chatInArray = letterChar[int.Parse(timesedBy.ToString())];
-            totalCodeLetter = totalCodeLetter + (int.Parse(chatInArray.ToString()) * int.Parse(number.ToString()));
+            float number = Mathf.Pow(10, place);
+            char charInArray = letterChar[int.Parse(place.ToString())];
+            totalCodeLetter = totalCodeLetter + (int.Parse(charInArray.ToString()) * int.Parse(number.ToString()));
 
 
-            timesedBy = timesedBy + 1;
+            place = place + 1;
         }
 
         currentCodeLetter = totalCodeLetter;
