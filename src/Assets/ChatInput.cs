@@ -110,7 +110,7 @@ public class ChatInput : MonoBehaviour
 
                         if (time <= 1)
                         {
-                            float number = Mathf.Pow(10, float.Parse(sameLetterPlace.ToString()));
+                            float number = Mathf.Pow(10, sameLetterPlace);
                             int intNumber = int.Parse(number.ToString());
 
                             currentCodeLetter = currentCodeLetter + intNumber;
@@ -120,7 +120,7 @@ public class ChatInput : MonoBehaviour
                         }
                         else if (time <= 3)
                         {
-                            float number = Mathf.Pow(10, float.Parse(sameLetterPlace.ToString()));
+                            float number = Mathf.Pow(10, sameLetterPlace);
                             int intNumber = int.Parse(number.ToString());
 
                             currentCodeLetter = currentCodeLetter + (2 * intNumber);
@@ -149,12 +149,12 @@ public class ChatInput : MonoBehaviour
         int totalCodeLetter = 0;
         char[] letterChar = currentCodeLetter.ToString().ToCharArray();
 
-        float place = 0;
+        int place = 0;
 
         for (int i = letterChar.Length - 1; i >= 0; i--)
         {
             float number = Mathf.Pow(10, place);
-            char charInArray = letterChar[int.Parse(place.ToString())];
+            char charInArray = letterChar[place];
             totalCodeLetter = totalCodeLetter + (int.Parse(charInArray.ToString()) * int.Parse(number.ToString()));
 
 
