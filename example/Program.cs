@@ -52,7 +52,7 @@ public static class Program
 
         GameObject tests = new GameObject("TestsController");
         TestsController testsController = tests.AddComponent<TestsController>();
-        for (int i = 1; i <= 6; i++)
+        for (int i = 1; i <= alphaBet.testsNames.Length; i++)
         {
             Child<Button>(tests, "Test" + i).gameObject.AddComponent<TestAssets>().testLevel = i;
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/PLAN.md, played as a player does.
+// One test a job of the game, played as a player does.
 public class JobTests : Player
 {
     [Fact]
